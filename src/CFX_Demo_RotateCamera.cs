@@ -12,6 +12,7 @@ public class CFX_Demo_RotateCamera : MonoBehaviour
 
     void Awake()
     {
+        StartCoroutine("Inverse");
     }
     /// <summary>
     /// Each call waits 0.4 seconds, flips the direction and queues itself again, so the motion
