@@ -404,6 +404,7 @@ public class GameManager : MonoBehaviour
     {
         
         StopCoroutine("StartAttack");
+        ObjectCollision.failedtrue = true;
 
 
         Debug.Log("failed");
