@@ -79,7 +79,7 @@ static string Format(object value) => value switch
 {
 	null => "null",
 	Component c => c.gameObject.name,
-	UnityEngine.Object o => o.name,
+	UnityEngine.Object o when o.name != null => o.name,
 	string s => "\"" + s + "\"",
 	IDictionary d => "{" + string.Join(", ", d.Keys.Cast<object>().Select(k => k + ": " + Format(d[k]))) + "}",
 	IEnumerable e => "[" + string.Join(", ", e.Cast<object>().Select(Format)) + "]",
