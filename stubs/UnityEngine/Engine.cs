@@ -171,7 +171,7 @@ namespace UnityEngine
 		{
 			if (obj is GameObject go)
 			{
-				foreach (var child in Engine.objects.Where(o => o.transform.parent == go.transform).ToList()) Destroy(child);
+				foreach (var child in go.Children) Destroy(child);
 				go.destroyed = true;
 				Engine.objects.Remove(go);
 			}
@@ -237,11 +237,12 @@ namespace UnityEngine
 		/// <summary>Calls Awake once on each script of this object and of its active children.</summary>
 		internal void Awaken()
 		{
-			foreach (var b in components.OfType<MonoBehaviour>().ToList())
-				if (!b.awoken) { b.awoken = true; Engine.Call(b, "Awake"); }
-			foreach (var child in Engine.objects.Where(o => o.transform.parent == transform).ToList())
+			foreach (var b in components.OfType<MonoBehaviour>().ToList()) b.Wake();
+			foreach (var child in Children)
 				if (child.activeInHierarchy) child.Awaken();
 		}
+
+		internal List<GameObject> Children => Engine.objects.Where(o => o.transform.parent == transform).ToList();
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
@@ -260,7 +261,7 @@ namespace UnityEngine
 		{
 			var c = new T { gameObject = this };
 			components.Add(c);
-			if (c is MonoBehaviour b && !Engine.building && activeInHierarchy) { b.awoken = true; Engine.Call(b, "Awake"); }
+			if (c is MonoBehaviour b && !Engine.building && activeInHierarchy) b.Wake();
 			return c;
 		}
 
@@ -303,6 +304,14 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		internal bool Running => Alive && enabled && gameObject.activeInHierarchy;
+
+		/// <summary>Calls the script's Awake, once.</summary>
+		internal void Wake()
+		{
+			if (awoken) return;
+			awoken = true;
+			Engine.Call(this, "Awake");
+		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.Start(this, routine, null);
 
