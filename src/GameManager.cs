@@ -347,7 +347,7 @@ public class GameManager : MonoBehaviour
                 {
 
 		    alertLevelFailed = true;
-		    EnemiesLeft = 2;
+		    EnemiesLeft = 3;
 		    objectiveText.GetComponent<AutoType>().story = " Snipe three terrorist without alerting anyone . Analyze their positions & movement first";
 		    objectiveText.GetComponent<AutoType>().StartCoroutine("PlayText");
 		    spawnPos = new Vector3(27.94f, 21.373f, 16.41f);
@@ -424,7 +424,7 @@ public class GameManager : MonoBehaviour
 
         // Only prison parts twelve and fifteen, the sniper parts, add the pain overlay on each
         // hit.
-        if (map1Part == 12 || map1Part == 15)
+        if (Application.loadedLevel == 1 && (map1Part == 12 || map1Part == 15))
         {
             ApplyDammage();
         }

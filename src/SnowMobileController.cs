@@ -27,12 +27,12 @@ public class SnowMobileController : MonoBehaviour {
 		
 		if (Input.GetKeyDown ("a")) {
 			
-			gameObject.GetComponentInParent<Rigidbody>().AddForce(Vector3.right * force);
+			gameObject.GetComponentInParent<Rigidbody>().AddForce(Vector3.left * force);
 		}
 		
 		if (Input.GetKeyDown ("d")) {
 			
-			gameObject.GetComponentInParent<Rigidbody>().AddForce(Vector3.left * force);
+			gameObject.GetComponentInParent<Rigidbody>().AddForce(Vector3.right * force);
 		}
 	}
 }

@@ -201,9 +201,9 @@ public class UIController : MonoBehaviour {
 
 		Canvas.SetActive (true);
 		gameui = false;
-		if (Application.loadedLevel == 1 || Application.loadedLevel == 2) {
+		if ((Application.loadedLevel == 1 || Application.loadedLevel == 2) && ScopeZoomSlider.activeSelf) {
 
-			// Toggles the scope rather than forcing it off, so it flips whatever state it was in.
+			// Closes the scope only when it is open; the slider shows while it is.
 			ScopeToggle();
 				}
 		Debug.Log ("UIDisable");
@@ -246,7 +246,7 @@ public class UIController : MonoBehaviour {
 	public void ShowLevelFailed(){
 		Canvas.SetActive (true);
 		gameui = false;
-		if (Application.loadedLevel == 1 || Application.loadedLevel == 2) {
+		if ((Application.loadedLevel == 1 || Application.loadedLevel == 2) && ScopeZoomSlider.activeSelf) {
 			
 			ScopeToggle();
 		}

@@ -57,6 +57,8 @@ public class JobTests
 		string story = Play.Get<AutoType>("ObjectiveText").story;
 		Engine.Run(0.06f * story.Length);
 		Assert.Equal(story, text.text);
+		Play.Part(2, 3);
+		Assert.Equal(3, Play.Manager.EnemiesLeft);
 	}
 
 	[Fact]
@@ -123,8 +125,11 @@ public class JobTests
 		Assert.False(Play.Shown("InGameUI"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(4, PlayerPrefs.GetInt("MaxSceneOne"));
+		Assert.False(Play.Get<GunHanddle>("Player").zoomed);
+		Play.Send("UIController", "ScopeToggle");
 		Assert.DoesNotContain("Interstitial", Play.Log(() => Play.UI.ShowLevelFailed()));
 		Assert.True(Play.Shown("LevelFailed"));
+		Assert.False(Play.Get<GunHanddle>("Player").zoomed || Play.Obj("ScopeZoomSlider").activeSelf);
 	}
 
 	[Fact]
@@ -249,7 +254,7 @@ public class JobTests
 		Engine.Run(0.02f);
 		Engine.PressKey("s");
 		Engine.Run(0.02f);
-		Assert.Equal(0.4, body.velocity.x, 3);
+		Assert.Equal(-0.4, body.velocity.x, 3);
 		Assert.Equal(0, body.velocity.z, 3);
 		Engine.PressKey("d");
 		Engine.Run(0.02f);
