@@ -18,7 +18,7 @@ public class EquipItems : MonoBehaviour
 			if (eq == null) eq = gameObject.AddComponent<InvEquipment>();
 
 			// The integer Random.Range excludes its upper bound, so quality falls in 0 to 11.
-			int itemLevel = 12;
+			int qualityLevels = 12;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -29,7 +29,7 @@ public class EquipItems : MonoBehaviour
 				if (inv != null)
 				{
 					InvGameItem item = new InvGameItem(id, inv);
-					item.quality = (InvGameItem.Quality)Random.Range(0, itemLevel);
+					item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 					item.itemLevel = NGUITools.RandomRange(inv.minItemLevel, inv.maxItemLevel);
 					eq.Equip(item);
 				}

@@ -16,12 +16,12 @@ public class EquipRandomItem : MonoBehaviour
 		var list = InvDatabase.list[0].items;
 		if (list.Count == 0) return;
 
-		int itemLevel = 12;
+		int qualityLevels = 12;
 		int index = Random.Range(0, list.Count);
 		var inv = list[index];
 		// The list index is passed as the item ID.
 		var item = new InvGameItem(index, inv);
-		item.quality = (InvGameItem.Quality)Random.Range(0, itemLevel);
+		item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 		item.itemLevel = NGUITools.RandomRange(inv.minItemLevel, inv.maxItemLevel);
 		equipment.Equip(item);
 	}
