@@ -445,7 +445,7 @@ public class GameManager : MonoBehaviour
     {
         // Each hit creates a new pain object that must carry an AudioSource and a PainFade
         // component.
-        GameObject painInstance = Instantiate(painFadeObj) as GameObject;
+        GameObject painInstance = Instantiate(painFadeObj);
         painInstance.GetComponent<AudioSource>().Play();
         painInstance.GetComponent<PainFade>().FadeIn(painFadeColor, painTexture, 5f);
 
