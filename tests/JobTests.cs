@@ -7,7 +7,7 @@ using Xunit;
 public class JobTests
 {
 	[Fact]
-	public void J1_Splash_asks_for_an_ad_at_4s_and_shows_the_menu_at_16s()
+	public void Splash_asks_for_an_ad_at_4s_and_shows_the_menu_at_16s()
 	{
 		Play.Load(0);
 		Time.timeScale = 0;
@@ -21,7 +21,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_Main_menu_fades_between_panels_and_loads_the_level_chosen()
+	public void Main_menu_fades_between_panels_and_loads_the_level_chosen()
 	{
 		Play.Load(0);
 		Engine.Run(16.1f);
@@ -43,7 +43,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_Part_setup_places_the_player_and_types_the_objective()
+	public void Part_setup_places_the_player_and_types_the_objective()
 	{
 		Play.Part(1, 3);
 		var gm = Play.Manager;
@@ -62,7 +62,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_HUD_opens_after_the_intro_starts_the_part_and_follows_scope_and_ammo()
+	public void HUD_opens_after_the_intro_starts_the_part_and_follows_scope_and_ammo()
 	{
 		Play.Part(1, 1);
 		Assert.True(Play.Shown("Part1"));
@@ -93,7 +93,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_Enemy_attack_hits_every_4s_until_the_player_dies()
+	public void Enemy_attack_hits_every_4s_until_the_player_dies()
 	{
 		Play.Part(1, 12);
 		Play.Send("UIController", "StartGame");
@@ -113,7 +113,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_Part_complete_shows_its_panel_2s_later_stops_time_and_saves_progress()
+	public void Part_complete_shows_its_panel_2s_later_stops_time_and_saves_progress()
 	{
 		Play.Load(1, ("CurrentSceneOne", 3), ("MaxSceneOne", 3));
 		Play.Send("UIController", "StartGame");
@@ -133,7 +133,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_Pause_resume_restart_next_part_and_back_to_menu()
+	public void Pause_resume_restart_next_part_and_back_to_menu()
 	{
 		Play.Part(1, 4);
 		Assert.Contains("Interstitial ad asked for: Pause", Play.Log(() => Play.Send("UIController", "PauseGame")));
@@ -157,7 +157,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_Dropped_weight_shows_the_cutscene_and_each_enemy_it_hits_counts_once()
+	public void Dropped_weight_shows_the_cutscene_and_each_enemy_it_hits_counts_once()
 	{
 		ObjectCollision.failedtrue = true;
 		Play.Part(1, 6);
@@ -184,7 +184,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_Vehicles_escape_and_the_van_brings_police_or_the_ending()
+	public void Vehicles_escape_and_the_van_brings_police_or_the_ending()
 	{
 		Play.Part(1, 6);
 		var car = Play.Obj("Car");
@@ -211,7 +211,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_Waypoint_walkers_loop_or_stop_at_the_next_waypoint()
+	public void Waypoint_walkers_loop_or_stop_at_the_next_waypoint()
 	{
 		Play.Part(1, 6);
 		Play.Get<guidance>("Prison04").isrun = false;
@@ -230,7 +230,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_Drive_prompt_shows_inside_a_Mobile_trigger()
+	public void Drive_prompt_shows_inside_a_Mobile_trigger()
 	{
 		Play.Part(1, 1);
 		Play.Send("UIController", "StartGame");
@@ -243,7 +243,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_Snowmobile_gets_one_push_per_key_press()
+	public void Snowmobile_gets_one_push_per_key_press()
 	{
 		Play.Part(1, 1);
 		var body = Play.Get<Rigidbody>("SnowMobile");
@@ -262,7 +262,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_Props_move_spin_swing_change_colour_and_go()
+	public void Props_move_spin_swing_change_colour_and_go()
 	{
 		Play.Part(1, 3);
 		Engine.Run(0.38f);
@@ -288,7 +288,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_End_cutscene_switches_the_end_objects_after_its_time()
+	public void End_cutscene_switches_the_end_objects_after_its_time()
 	{
 		Play.Part(1, 1);
 		Play.Get<EndCutscene>("EndCutscene").timeScale = 0.5f;
@@ -302,7 +302,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_Ending_sequence_shows_the_ending_and_completes_the_part()
+	public void Ending_sequence_shows_the_ending_and_completes_the_part()
 	{
 		Play.Part(1, 14);
 		Play.Send("UIController", "StartGame");
@@ -319,7 +319,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_Inventory_examples_equip_listed_and_random_items()
+	public void Inventory_examples_equip_listed_and_random_items()
 	{
 		string log = Play.Log(() => Play.Part(1, 1));
 		var equipment = Play.Get<InvEquipment>("Hero");
@@ -333,7 +333,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_Gizmos_draw_a_yellow_sphere_and_a_line_to_the_target()
+	public void Gizmos_draw_a_yellow_sphere_and_a_line_to_the_target()
 	{
 		Play.Part(1, 1);
 		string log = Play.Log(() => Play.Send("Gizmo", "OnDrawGizmos"));
